@@ -1,0 +1,23 @@
+/// <summary>
+/// Level definition record; it only holds fields, and no table of levels appears alongside it.
+/// </summary>
+public class HTLevel
+{
+	public int id;
+
+	public int MinEnemyIDs;
+
+	public int MaxEnemyIDs;
+
+	public int SpawnTimeMin;
+
+	public int SpawnTimeMax;
+
+	public int BossID;
+
+	public int BossTime;
+
+	public float factor;
+
+	public int reward;
+}
