@@ -9,13 +9,13 @@ public class HTLevel
 
 	public int MaxEnemyIDs;
 
-	public int SpawnTimeMin;
+	public float SpawnTimeMin;
 
-	public int SpawnTimeMax;
+	public float SpawnTimeMax;
 
 	public int BossID;
 
-	public int BossTime;
+	public float BossTime;
 
 	public float factor;
 
