@@ -6,9 +6,10 @@ public class Menu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		PlayerInfos.Init ();
+		PlayerInfos.getTotalCoin ();
 		HTMusic.Instance.Stop (1);
 		HTMusic.Instance.Play (0);
-		HTAdMob.LoadBanner ();
+		StartCoroutine (HTAdMob.LoadBanner ());
         // The stored score is halved and truncated for display in metres, so 301 shows "150m".
         bestText.text = "Best score: " + (int)(PlayerInfos.SCORE_BEST / 2f) + "m";
 	}

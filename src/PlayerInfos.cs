@@ -39,7 +39,7 @@ public class PlayerInfos : MonoBehaviour {
 	
 	public static int getTotalCoin()
 	{
-		// Also refreshes the TOTAL_COIN cache, because Init does not load coins.
+		// Also refreshes the TOTAL_COIN cache; Init does not load coins, Menu.Start calls this.
 		return TOTAL_COIN = HTSecuredPlayerPrefs.getInt(KEY_TOTAL_COIN, 0);
 	}
 	
