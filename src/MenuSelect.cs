@@ -99,6 +99,7 @@ public class MenuSelect : MonoBehaviour {
 			HTSoundEffect.Instance ().PlayEffect ("btn", 1f);
 			// Pays the price of the current level before the level goes up.
 			PlayerInfos.TOTAL_COIN -= HTHeroUpgradeData.getHTHeroUpgradeByID (PlayerInfos.HERO_LEVEL).price;
+			PlayerInfos.saveTotalCoin ();
 			PlayerInfos.HERO_LEVEL++;
 			PlayerInfos.saveHeroLevel ();
 			// Turning it off then on restarts the effect.
