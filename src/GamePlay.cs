@@ -184,7 +184,7 @@ public class GamePlay : MonoBehaviour {
 					mEndLevel.killedText.text = "" + KILLED_ENEMY;
 					mEndLevel.collectedText.text = "" + COLLECTED_COIN;
 					mEndLevel.levelRewardText.text = "0";
-					PlayerInfos.TOTAL_COIN += (COLLECTED_COIN + LEVEL_REWARD);
+					PlayerInfos.TOTAL_COIN += COLLECTED_COIN;
 					PlayerInfos.saveTotalCoin();
 					mEndLevel.gameObject.SetActive(true);
 				}
