@@ -59,7 +59,7 @@ public class HTW : MonoBehaviour {
 
 		hTWInput.closeButton.onClick.RemoveAllListeners ();
 		hTWInput.closeButton.onClick.AddListener (closeEvent);
-		hTWInput.closeButton.onClick.AddListener (ClosePopUp);
+		hTWInput.closeButton.onClick.AddListener (CloseInput);
 		hTWInput.infoText.text = content;
 	}
 	public void inputYes()
@@ -70,10 +70,14 @@ public class HTW : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Only hides the yes/no box, even when called from the input box's close button.
+	/// Hides the yes/no box.
 	/// </summary>
 	void ClosePopUp() {
 		wYesNo.SetActive (false);
+	}
+
+	void CloseInput() {
+		wInput.SetActive (false);
 	}
 
 	public void hideAll() {
