@@ -12,11 +12,14 @@ public class PerlinShake : MonoBehaviour
     public float duration = 0.5f;
     public float speed = 1.0f;
     public float magnitude = 0.1f;
+	Vector3 homePos;
+	bool shaking;
 
  	public void PlayShake() {
 		// Restarting stops any running shake first, so two coroutines never fight over the camera
-		// position.
+		// position, and puts the camera back home so the next shake starts from there.
 		StopAllCoroutines();
+		if (shaking) Camera.main.transform.position = homePos;
 		StartCoroutine("Shake");
 	}
 
@@ -31,9 +34,11 @@ public class PerlinShake : MonoBehaviour
 
         float elapsed = 0.0f;
 
-        // The start position is captured per shake. Stopping a shake midway leaves the camera
-        // offset, and the next shake treats that as home.
+        // The start position is captured per shake; a restarted shake has put the camera back
+        // there first.
         Vector3 originalCamPos = Camera.main.transform.position;
+        homePos = originalCamPos;
+        shaking = true;
 
         float randomStart = Random.Range(-1000.0f, 1000.0f);
 
@@ -62,6 +67,7 @@ public class PerlinShake : MonoBehaviour
         }
 
         Camera.main.transform.position = originalCamPos;
+        shaking = false;
     }
 
 }
