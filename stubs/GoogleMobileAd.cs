@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum GADBannerSize { BANNER, SMART_BANNER }
+public enum GADBannerSize { BANNER }
 
 public static class GoogleMobileAd {
 	static readonly List<GoogleMobileAdBanner> banners = new List<GoogleMobileAdBanner>();

@@ -51,7 +51,7 @@ namespace UnityEngine {
 		}
 
 		internal static IEnumerable<GameObject> Live() {
-			return Objects().Where(g => g.activeInHierarchy && !g.destroyed);
+			return Objects().Where(g => g.activeInHierarchy);
 		}
 
 		static List<MonoBehaviour> Scripts() {
