@@ -127,6 +127,7 @@ public class GamePlay : MonoBehaviour {
 					StartCoroutine(addBoss(++bossID, 1, 4));
 				} else {
 					Debug.Log("End Game!");
+					isGameEnded = true;
 					// Freezing time also stops WaitForSeconds, so no boss is spawned behind the
 					// end panel.
 					Time.timeScale = 0;
@@ -204,8 +205,8 @@ public class GamePlay : MonoBehaviour {
 
 		coinText.text = "" + COLLECTED_COIN; 
 
-		// The Escape key, which is also the phone's back button, toggles pause.
-		if (Input.GetKeyUp (KeyCode.Escape)){
+		// The Escape key, which is also the phone's back button, toggles pause until the game ends.
+		if (Input.GetKeyUp (KeyCode.Escape) && !isGameEnded){
 			if (pausePanel.activeSelf){
 				pausePanel.SetActive(false);
 				Time.timeScale = 1;

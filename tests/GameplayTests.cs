@@ -173,6 +173,7 @@ public class GameplayTests {
 		screen = Game.Do("wait 0.1");
 		Assert.Contains("Result: You Win!\nKilled: 1\nCollected: 7\nReward: 100", screen.Replace("\r", ""));
 		Assert.Equal((107, 1, 1), (HTSecuredPlayerPrefs.getInt("TOTAL_COIN"), HTSecuredPlayerPrefs.getInt("MAX_LEVEL"), PlayerInfos.currentLevel));
+		Game.Do("down Escape", "up Escape", "down Escape", "up Escape");
 		Assert.Equal(0, Time.timeScale);
 	}
 
@@ -197,6 +198,8 @@ public class GameplayTests {
 		string screen = Game.Do("wait 0.1");
 		Assert.Contains("Result: You Lose!\nKilled: 0\nCollected: 7\nReward: 0", screen.Replace("\r", ""));
 		Assert.Equal(7, HTSecuredPlayerPrefs.getInt("TOTAL_COIN"));
+		Game.Do("down Escape", "up Escape", "down Escape", "up Escape");
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
