@@ -45,9 +45,11 @@ public class Goku : MonoBehaviour {
 		mAnimator.SetBool ("Jump", false);
 		mAnimator.SetBool ("Falling", false);
 
-		// Only ever set true in this class; doJump reads it to play the falling animation.
+		// True while the hero moves down; doJump reads it to play the falling animation.
 		if (rigidbody2D.velocity.y < 0) {
 			isFalling = true;
+		} else {
+			isFalling = false;
 		}
 
 		if (isHolding) {
