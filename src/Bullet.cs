@@ -20,8 +20,7 @@ public class Bullet : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter2D (Collider2D c) {
 		if (c.tag.Equals ("Monster")) {
-			GameObject hit = 
-				(GameObject)GameObject.Instantiate (Resources.Load ("Effects/SkillPlastBlue"), transform.position, transform.rotation);
+			Instantiate (Resources.Load ("Effects/SkillPlastBlue"), transform.position, transform.rotation);
 			Enemy e = c.GetComponent<Enemy>();
 			e.reduceHP(dmg);	
 			HTSoundEffect.Instance().PlayEffect("hit");
@@ -31,8 +30,7 @@ public class Bullet : MonoBehaviour {
 			EnemyBullet eb = c.gameObject.GetComponent<EnemyBullet>();
 			if(!eb.isBoss){
 				HTSoundEffect.Instance().PlayEffect("hit");
-				GameObject hit = 
-				(GameObject)GameObject.Instantiate (Resources.Load ("Effects/SkillPlastBlue"), transform.position, transform.rotation);
+				Instantiate (Resources.Load ("Effects/SkillPlastBlue"), transform.position, transform.rotation);
 				Destroy(c.gameObject);
 				Destroy(gameObject);
 			}
