@@ -1,7 +1,6 @@
 using UnityEngine;
 
 public class EndgameShowAd : MonoBehaviour {
-	public EndgameShowAd(){}
 	private void showInterAd()
 	{
 		HTAdMob.ShowInterAd();
