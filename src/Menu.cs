@@ -35,7 +35,7 @@ public class Menu : MonoBehaviour {
 			SA_Singleton<UM_GameServiceManager>.instance.Connect(); //Ket noi
 			// Submits the highest level and the best endless score before opening the
 			// leaderboards.
-			SA_Singleton<UM_GameServiceManager>.instance.SubmitScore ("UM_Story", (long)PlayerInfos.getMaxLevel());
+			SA_Singleton<UM_GameServiceManager>.instance.SubmitScore ("UM_Story", PlayerInfos.getMaxLevel());
 			SA_Singleton<UM_GameServiceManager>.instance.SubmitScore ("UM_Endless", (long)PlayerInfos.getBestScore());
 			SA_Singleton<UM_GameServiceManager>.instance.ShowLeaderBoardsUI();
 		}
