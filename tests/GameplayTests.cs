@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The gameplay scene (jobs 12 to 21).</summary>
+/// <summary>The gameplay scene.</summary>
 public class GameplayTests {
 
 	static readonly string[] ToEndless = { "wait 0.2", "click Endless", "wait 0.2" };

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The main menu and the level-select screen (jobs 1 to 11).</summary>
+/// <summary>The main menu and the level-select screen.</summary>
 public class MenuTests {
 
 	[Fact]

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Saved progress, ads, sound, pop-ups, links and the tables (jobs 5 and 22 to 26).</summary>
+/// <summary>Saved progress, ads, sound, pop-ups, links and the tables.</summary>
 public class ServiceTests {
 
 	/// <summary>The menu's rate and store links fetched from a server on this machine that answers
